@@ -26,9 +26,9 @@ namespace Launcher
         public GameAssemblyLoader()
         {
             // These handlers are registered in the domain that constructs this object, which is
-            // the game domain. Plugin exceptions are logged there and the host form is closed.
+            // the game domain; ThreadException is registered on each host form's own thread.
+            // Plugin exceptions are logged there and the host form is closed.
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
-            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
         }
 
         void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
@@ -62,7 +62,8 @@ namespace Launcher
             IGamePlugin pluginInstance = null;
                 
             // Every public type that implements IGamePlugin, matched by interface name, is created
-            // and shown in its own host form. hostForm keeps only the last one.
+            // and shown in its own host form, which runs its own message loop on an STA thread of
+            // the game domain. hostForm keeps only the last one.
             foreach (Type type in assembly.GetTypes())
             {
                 if (type.IsPublic)
@@ -77,7 +78,16 @@ namespace Launcher
                             pluginInstance.GameScore = GamePluginHost.gameStats;
                             hostForm = new frmGameHost(pluginInstance);
                             hostForm.FormClosed += new FormClosedEventHandler(hostForm_FormClosed);
-                            hostForm.Show();
+                            // DoEvents after the loop ends lets the closed window's destruction
+                            // reach the screen before the thread exits.
+                            Thread formThread = new Thread(form =>
+                            {
+                                Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+                                Application.Run((Form)form);
+                                Application.DoEvents();
+                            });
+                            formThread.SetApartmentState(ApartmentState.STA);
+                            formThread.Start(hostForm);
                         }
                     }
                 }

@@ -17,9 +17,11 @@ namespace ProtocolHandler {
     public void Handle() {
       switch (Command) {
         case "rungame": {
+            new PipeClient().Send("rungame:" + Arguments[0], "brainteaserpipe");
           }
           break;
-        case "downloadandinstall": {
+        case "downloadandinstall":
+        case "install": {
             string runningDirectory = Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]);
             string installerPath = Path.Combine(runningDirectory, "Installer.exe");
 
@@ -27,9 +29,6 @@ namespace ProtocolHandler {
 
             string argument = "\"" + Arguments[0].Replace("\"", string.Empty).TrimEnd('\\') + "\"";
             Process.Start(installerPath, installationType + " " + argument);
-          }
-          break;
-        case "install": {
           }
           break;
       }

@@ -38,6 +38,18 @@ namespace Launcher.NamedPipes
                     });
                 }
             }
+            // "rungame:<name>" starts that installed game; an unknown name, or one that comes
+            // before the main window has listed the games, does nothing.
+            else if (message.StartsWith("rungame:") && GameManager.Games != null)
+            {
+                Game game = GameManager.Games.Get(message.Replace("rungame:", String.Empty));
+
+                if (game != null)
+                {
+                    GameManager.CurrentGame = game;
+                    game.Start();
+                }
+            }
         }
     }
 }

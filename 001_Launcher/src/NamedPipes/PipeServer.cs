@@ -4,6 +4,8 @@ using System.IO.Pipes;
 
 namespace Launcher.NamedPipes
 {
+    public delegate void DelegateMessage(string Reply);
+
     /// <summary>
     /// Each connection delivers one message, after which the instance is closed and a fresh one is
     /// created to wait for the next client.
@@ -28,7 +30,7 @@ namespace Launcher.NamedPipes
                 _pipeName = PipeName;
 
                 // This will PipeName For GetMeaasge Form PipeClient 
-                NamedPipeServerStream pipeServer = new NamedPipeServerStream(PipeName, PipeDirection.InOut, 3, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+                NamedPipeServerStream pipeServer = new NamedPipeServerStream(PipeName, PipeDirection.InOut, 3, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
 
                 //Wait For Conection on Pipe 
                 pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
@@ -70,7 +72,7 @@ namespace Launcher.NamedPipes
                 pipeServer = null;
 
                 //Again Create new Instance of Pipe Server 
-                pipeServer = new NamedPipeServerStream(_pipeName, PipeDirection.InOut, 3, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+                pipeServer = new NamedPipeServerStream(_pipeName, PipeDirection.InOut, 3, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
 
                 //Again wait for Connection 
                 pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);

@@ -1,0 +1,7 @@
+namespace SharedGameLibraries
+{
+    public interface IAssemblyLoader
+    {
+        void LoadAndRun(string file);
+    }
+}
