@@ -11,7 +11,8 @@ namespace ProtocolHandler.NamedPipes {
 
         pipeStream.Connect(TimeOut);
         byte[] bytes = Encoding.UTF8.GetBytes(SendStr);
-        pipeStream.BeginWrite(bytes, 0, bytes.Length, new AsyncCallback(AsyncSend), pipeStream);
+        // ProtocolHandler ends as soon as Send returns, so the write is awaited before that.
+        pipeStream.BeginWrite(bytes, 0, bytes.Length, new AsyncCallback(AsyncSend), pipeStream).AsyncWaitHandle.WaitOne(TimeOut);
       }
       catch {
       }
