@@ -1,0 +1,196 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Launcher.GUI;
+using Xunit;
+
+namespace Launcher.Tests
+{
+    [Collection("install")]
+    public class LauncherTests
+    {
+        private readonly InstallFixture fixture;
+
+        public LauncherTests(InstallFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private Game PluginGame()
+        {
+            return Game.FromFile(Path.Combine(fixture.Install, "Games", "SamplePluginGame", "GameInfo.xml"));
+        }
+
+        [Fact]
+        public void SignInOnlineIsCheckedByTheServer()
+        {
+            Account account = Web.Instance.Login("player", "secret");
+
+            Assert.False(account.IsInOfflineMode);
+            Assert.NotEmpty(account.AuthenticationKey);
+            Assert.Null(Web.Instance.Login("player", "wrong"));
+        }
+
+        [Fact]
+        public void MainWindowListsTheInstalledGamesByCategoryWithTheLanguagesCaptions()
+        {
+            var main = new frmMain();
+            var list = (ListView)main.Controls["listViewGames"];
+
+            Assert.Equal("Играй", main.Controls["btnPlay"].Text);
+            var groups = list.Groups.Cast<ListViewGroup>().ToDictionary(g => g.Header, g => g.Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal("SamplePluginGame", groups["Логически игри"]);
+            Assert.Equal("SampleStandaloneGame", groups["Други"]);
+        }
+
+        [Fact]
+        public void PluginGameShowsItsViewPortAndEndsWhenItsWindowCloses()
+        {
+            Game game = PluginGame();
+            bool ended = false;
+            game.OnGameEndedEvent += (o, e) => ended = true;
+
+            game.Start();
+
+            AppDomain domain = DomainManager.CurrentDomain;
+            Assert.Equal("SamplePluginGame|1", GameWindow(domain));
+            domain.DoCallBack(CloseGameWindow);
+            InstallFixture.WaitFor(() => ended);
+        }
+
+        [Fact]
+        public void StandaloneGameEndsWhenItsProcessExits()
+        {
+            // A program of the install folder that exits at once stands in for the game.
+            string folder = Path.Combine(fixture.Install, "QuickGame");
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(fixture.Install, "Updater.exe"), Path.Combine(folder, "QuickGame.exe"), true);
+            File.WriteAllText(Path.Combine(folder, "GameInfo.xml"), "<GameInfo><Game><Name>QuickGame</Name><Category>Други</Category><Description /><Author /><MainDLL>QuickGame.exe</MainDLL><SmallIcon /><LargeIcon /></Game></GameInfo>");
+            Game game = Game.FromFile(Path.Combine(folder, "GameInfo.xml"));
+            bool ended = false;
+            game.OnGameEndedEvent += (o, e) => ended = true;
+
+            game.Start();
+
+            InstallFixture.WaitFor(() => ended);
+        }
+
+        [Fact]
+        public void ScoreOfTheGameIsSavedOnlineOrOfflineFromTheScoreDialog()
+        {
+            GameManager.CurrentGame = PluginGame();
+
+            AccountManager.CurrentAccount = Web.Instance.Login("player", "secret");
+            ShareScoreFromDialog("points=3;clicks=4");
+            Assert.Contains(Web.Instance.GetGameScore(AccountManager.CurrentAccount, "SamplePluginGame"), s => s.Score == "points=3;clicks=4");
+
+            AccountManager.CurrentAccount = new Account("player", null, true);
+            ShareScoreFromDialog("points=5;clicks=6");
+            Assert.Contains(OfflineGameStats.GetFromDatabaseConnection(Database.Instance.Connection), s => s.GameName == "SamplePluginGame" && s.Score.ScoresGroupsMap["points"] == "5");
+        }
+
+        private static void ShareScoreFromDialog(string score)
+        {
+            GamePluginHost.gameStats.SaveScore(score, DateTime.Today.AddMinutes(3));
+
+            frmShowGameScore dialog = null;
+            InstallFixture.WaitFor(() => (dialog = Application.OpenForms.OfType<frmShowGameScore>().FirstOrDefault(f => f.Visible && f.IsHandleCreated)) != null);
+            dialog.Invoke(new Action(((Button)dialog.Controls["btnShareScore"]).PerformClick));
+        }
+
+        [Fact]
+        public void StatisticsShowThePickedGamesRowsOrTheNoRowsMessage()
+        {
+            OfflineGameStats.SaveScore(Database.Instance.Connection, "Statistics game", "points=7;clicks=8", DateTime.Today.AddMinutes(2));
+            var offline = new frmViewGameScore(true);
+            ((ComboBox)offline.Controls["cboxGameNames"]).SelectedItem = "Statistics game";
+            Assert.Equal("7", ((DataGridView)offline.Controls["gridViewGameScore"]).Rows[0].Cells["points"].Value);
+
+            AccountManager.CurrentAccount = Web.Instance.Login("newbie", "secret");
+            var online = new frmViewGameScore(false);
+            Assert.Equal("You don't have any game stats yet !", ((DataGridView)online.Controls["gridViewGameScore"]).Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
+        public void GameManagerListsTheInstalledGamesAndShowsAGamesInfo()
+        {
+            var manager = new frmGameManager();
+            var list = (ListView)manager.Controls.Find("listViewInstalledGames", true)[0];
+
+            Assert.Equal(new[] { "SamplePluginGame", "SampleStandaloneGame" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
+            var info = new frmGameInfo(GameManager.Games.Get("SamplePluginGame").Information);
+            Assert.Equal("Категория: Логически игри", info.Controls["lblCategory"].Text);
+        }
+
+        [Fact]
+        public void CatalogueListsTheServersGamesWithLinksToTheirFiles()
+        {
+            var games = Web.Instance.GetGamesInfo("all");
+
+            Assert.Equal(new[] { "Snake", "Sudoku" }, games.Select(g => g.Name).OrderBy(n => n));
+            Assert.StartsWith("PK", Http.Get(games[0].DirectDownloadLink));
+        }
+
+        [Fact]
+        public void ExceptionInAPluginGameIsLoggedAndSentAndClosesItsWindow()
+        {
+            Game game = PluginGame();
+            bool ended = false;
+            game.OnGameEndedEvent += (o, e) => ended = true;
+            game.Start();
+            AppDomain domain = DomainManager.CurrentDomain;
+            GameWindow(domain);
+
+            domain.DoCallBack(FindFaultButton);
+            fixture.Run("xdotool", "mousemove " + domain.GetData("fault") + " click 1");
+
+            InstallFixture.WaitFor(() => ended);
+            string call = fixture.StubCalls().Last();
+            Assert.StartsWith("crashsender http://reports.example/desktopclient/reporterror SamplePluginGame ", call);
+            Assert.Contains("Sample game fault", File.ReadAllText(call.Split(new[] { " SamplePluginGame " }, 2, StringSplitOptions.None)[1].Replace('\\', '/')));
+        }
+
+        [Fact]
+        public void ScoreTextIsSplitIntoGroupsAndBlankGivesNone()
+        {
+            Assert.Null(GameScore.Parse(" "));
+            Assert.Equal(new[] { "points", "clicks" }, GameScore.Parse("points=3;clicks=4").ScoreGroups);
+            Assert.Equal(new[] { "points" }, GameScore.Parse("points=3;broken;clicks=4").ScoreGroups);
+            Assert.Null(GameStats.FromRawGameStats(null));
+        }
+
+        /// <summary>
+        /// Waits for the game domain's window and returns its title and how many "Край" buttons
+        /// its viewport holds.
+        /// </summary>
+        private static string GameWindow(AppDomain domain)
+        {
+            InstallFixture.WaitFor(() => { domain.DoCallBack(ReadGameWindow); return domain.GetData("window") != null; });
+            return (string)domain.GetData("window");
+        }
+
+        private static void ReadGameWindow()
+        {
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+            AppDomain.CurrentDomain.SetData("window", form == null ? null : form.Text + "|" + form.Controls.Find("btnFinish", true).Length);
+        }
+
+        private static void CloseGameWindow()
+        {
+            Form form = Application.OpenForms[0];
+            form.BeginInvoke(new Action(form.Close));
+        }
+
+        /// <summary>
+        /// The screen point of the sample game's "Грешка" button, for a real click on it.
+        /// </summary>
+        private static void FindFaultButton()
+        {
+            Form form = Application.OpenForms[0];
+            Control button = form.Controls.Find("btnFault", true)[0];
+            var point = (System.Drawing.Point)form.Invoke(new Func<System.Drawing.Point>(() => button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2))));
+            AppDomain.CurrentDomain.SetData("fault", point.X + " " + point.Y);
+        }
+    }
+}
