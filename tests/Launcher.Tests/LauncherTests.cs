@@ -23,13 +23,38 @@ namespace Launcher.Tests
         }
 
         [Fact]
-        public void SignInOnlineIsCheckedByTheServer()
+        public void SignInWindowSignsInOnlineAndRefusesAnEmptyFieldOrAWrongPassword()
         {
-            Account account = Web.Instance.Login("player", "secret");
+            AccountManager.CurrentAccount = null;
+            var login = new frmLogin();
+            login.Show();
 
-            Assert.False(account.IsInOfflineMode);
-            Assert.NotEmpty(account.AuthenticationKey);
-            Assert.Null(Web.Instance.Login("player", "wrong"));
+            login.Controls["txtUsername"].Text = "player";
+            Assert.Equal("Попълнете потребителско име и парола.", MessageOfSignIn(login));
+            login.Controls["txtPassword"].Text = "wrong";
+            Assert.Equal("Входът е неуспешен: грешно потребителско име или парола.", MessageOfSignIn(login));
+            Assert.Null(AccountManager.CurrentAccount);
+
+            login.Controls["txtPassword"].Text = "secret";
+            ((Button)login.Controls["btnSignIn"]).PerformClick();
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            Assert.False(AccountManager.CurrentAccount.IsInOfflineMode);
+            Assert.NotEmpty(AccountManager.CurrentAccount.AuthenticationKey);
+        }
+
+        /// <summary>
+        /// Clicks sign-in on a thread of its own and returns the text of the message box that it
+        /// shows, closing the box.
+        /// </summary>
+        private static string MessageOfSignIn(frmLogin login)
+        {
+            var click = System.Threading.Tasks.Task.Run(() => ((Button)login.Controls["btnSignIn"]).PerformClick());
+            Form box = null;
+            InstallFixture.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
+            string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+            box.Invoke(new Action(box.Close));
+            click.Wait();
+            return text;
         }
 
         [Fact]

@@ -70,6 +70,7 @@ namespace Launcher.GUI
             this.txtDescription.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtDescription.Size = new System.Drawing.Size(376, 110);
             this.txtDescription.TabIndex = 4;
+            this.txtDescription.TabStop = false;
             // 
             // btnClose
             // 
