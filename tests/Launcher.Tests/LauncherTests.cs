@@ -30,9 +30,9 @@ namespace Launcher.Tests
             login.Show();
 
             login.Controls["txtUsername"].Text = "player";
-            Assert.Equal("Попълнете потребителско име и парола.", MessageOfSignIn(login));
+            Assert.Equal(new[] { "Попълнете потребителско име и парола." }, ClickAndAnswer(login.Controls["btnSignIn"], DialogResult.OK));
             login.Controls["txtPassword"].Text = "wrong";
-            Assert.Equal("Входът е неуспешен: грешно потребителско име или парола.", MessageOfSignIn(login));
+            Assert.Equal(new[] { "Входът е неуспешен: грешно потребителско име или парола." }, ClickAndAnswer(login.Controls["btnSignIn"], DialogResult.OK));
             Assert.Null(AccountManager.CurrentAccount);
 
             login.Controls["txtPassword"].Text = "secret";
@@ -43,18 +43,23 @@ namespace Launcher.Tests
         }
 
         /// <summary>
-        /// Clicks sign-in on a thread of its own and returns the text of the message box that it
-        /// shows, closing the box.
+        /// Clicks the button on a thread of its own, gives each message box that the click shows
+        /// its answer in turn, and returns the boxes' texts.
         /// </summary>
-        private static string MessageOfSignIn(frmLogin login)
+        private static string[] ClickAndAnswer(Control button, params DialogResult[] answers)
         {
-            var click = System.Threading.Tasks.Task.Run(() => ((Button)login.Controls["btnSignIn"]).PerformClick());
-            Form box = null;
-            InstallFixture.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
-            string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-            box.Invoke(new Action(box.Close));
+            var click = System.Threading.Tasks.Task.Run(() => ((Button)button).PerformClick());
+            var texts = new System.Collections.Generic.List<string>();
+            foreach (DialogResult answer in answers)
+            {
+                Form box = null;
+                InstallFixture.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
+                texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                box.Invoke(new Action(() => box.DialogResult = answer));
+                InstallFixture.WaitFor(() => !box.Visible);
+            }
             click.Wait();
-            return text;
+            return texts.ToArray();
         }
 
         [Fact]
@@ -138,14 +143,23 @@ namespace Launcher.Tests
         }
 
         [Fact]
-        public void GameManagerListsTheInstalledGamesAndShowsAGamesInfo()
+        public void GameManagerListsTheInstalledGamesShowsAGamesInfoAndUninstallsOneWhenConfirmed()
         {
+            string extra = Path.Combine(fixture.Install, "Games", "UninstallMe");
+            fixture.Run("cp", "-r Games/SampleStandaloneGame " + extra);
             var manager = new frmGameManager();
+            manager.Show();
             var list = (ListView)manager.Controls.Find("listViewInstalledGames", true)[0];
 
-            Assert.Equal(new[] { "SamplePluginGame", "SampleStandaloneGame" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
+            Assert.Equal(new[] { "SamplePluginGame", "SampleStandaloneGame" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).Distinct().OrderBy(n => n));
             var info = new frmGameInfo(GameManager.Games.Get("SamplePluginGame").Information);
             Assert.Equal("Категория: Логически игри", info.Controls["lblCategory"].Text);
+
+            list.Items.Cast<ListViewItem>().Single(i => GameManager.Games.Get(i).Information.Directory == extra).Selected = true;
+            Assert.Equal(new[] { "Сигурни ли сте, че искате да деинсталирате играта ?", "Играта беше деинсталирана успешно !" },
+                ClickAndAnswer(manager.Controls.Find("btnUninstallGame", true)[0], DialogResult.Yes, DialogResult.OK));
+            Assert.False(Directory.Exists(extra));
+            manager.Close();
         }
 
         [Fact]
