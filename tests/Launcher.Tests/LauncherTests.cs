@@ -203,7 +203,7 @@ namespace Launcher.Tests
         /// Waits for the game domain's window and returns its title and how many "Край" buttons
         /// its viewport holds.
         /// </summary>
-        private static string GameWindow(AppDomain domain)
+        internal static string GameWindow(AppDomain domain)
         {
             InstallFixture.WaitFor(() => { domain.DoCallBack(ReadGameWindow); return domain.GetData("window") != null; });
             return (string)domain.GetData("window");
@@ -215,7 +215,7 @@ namespace Launcher.Tests
             AppDomain.CurrentDomain.SetData("window", form == null ? null : form.Text + "|" + form.Controls.Find("btnFinish", true).Length);
         }
 
-        private static void CloseGameWindow()
+        internal static void CloseGameWindow()
         {
             Form form = Application.OpenForms[0];
             form.BeginInvoke(new Action(form.Close));

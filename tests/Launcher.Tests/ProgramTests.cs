@@ -68,18 +68,12 @@ namespace Launcher.Tests
             System.Threading.Thread.Sleep(1000);
             Assert.Null(GameManager.CurrentGame);
 
+            AppDomain before = DomainManager.CurrentDomain;
             fixture.Run("mono", "ProtocolHandler.exe \"brainteaser:rungame/SamplePluginGame\"");
-            InstallFixture.WaitFor(() => GameManager.CurrentGame != null && DomainManager.CurrentAssemblyLoader != null);
+            InstallFixture.WaitFor(() => DomainManager.CurrentDomain != before && DomainManager.CurrentAssemblyLoader != null);
             Assert.Equal("SamplePluginGame", GameManager.CurrentGame.Information.Name);
-            InstallFixture.WaitFor(() => { DomainManager.CurrentDomain.DoCallBack(CloseGameWindow); return (bool)DomainManager.CurrentDomain.GetData("closed"); });
-        }
-
-        private static void CloseGameWindow()
-        {
-            var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.IsHandleCreated);
-            if (form != null)
-                form.BeginInvoke(new Action(form.Close));
-            AppDomain.CurrentDomain.SetData("closed", form != null);
+            Assert.Equal("SamplePluginGame|1", LauncherTests.GameWindow(DomainManager.CurrentDomain));
+            DomainManager.CurrentDomain.DoCallBack(LauncherTests.CloseGameWindow);
         }
 
         [Fact]
