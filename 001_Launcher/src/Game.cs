@@ -43,11 +43,13 @@ namespace Launcher
         private void StartAsStandaloneGame()
         {
             Process process = Process.Start(gameInfo.MainDllPath);
-            // Exited is raised only while EnableRaisingEvents is true.
-            process.EnableRaisingEvents = true;
 
             if (OnGameEndedEvent != null)
                 process.Exited += (o, args) => OnGameEndedEvent(this, EventArgs.Empty);
+            process.Exited += (o, args) => process.Dispose();
+            // Exited is raised only while EnableRaisingEvents is true; it is set after the handlers
+            // are attached, so a game that has already exited still raises it to them.
+            process.EnableRaisingEvents = true;
 
             if (OnGameStartedEvent != null)
                 OnGameStartedEvent(this, EventArgs.Empty);

@@ -46,7 +46,9 @@ namespace Launcher
                 AppDomainSetup ads = new AppDomainSetup() { ApplicationBase = path, PrivateBinPath = path };
 
                 DomainManager.CurrentDomain = AppDomain.CreateDomain(domainName, null, ads);
-                // This handler is attached to the launcher's domain, not to the new one.
+                // This handler is attached to the launcher's domain, not to the new one, and only
+                // once: it is static, so removing it first keeps one copy across game starts.
+                AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(CurrentDomain_AssemblyResolve);
                 AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
 
                 DomainManager.CurrentAssemblyLoader = (GameAssemblyLoader)DomainManager.CurrentDomain.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(GameAssemblyLoader).FullName);
@@ -55,10 +57,12 @@ namespace Launcher
             }
             catch
             {
-                // Any failure while creating the domain or loading the game is caught here and
-                // reported as the game ending.
+                // Any failure while creating the domain or loading the game is reported as the game
+                // ending and then passed on to the caller, since no handler is attached yet while
+                // the constructor runs.
                 if (OnGameEnded != null)
                     OnGameEnded(this, EventArgs.Empty);
+                throw;
             }
         }
 
@@ -112,7 +116,7 @@ namespace Launcher
             return null;
         }
 
-        private Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
+        private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
             // Only requests that come from a loaded assembly are handled.
             if (args.RequestingAssembly == null)

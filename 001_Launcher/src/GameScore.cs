@@ -21,9 +21,10 @@ namespace Launcher
                 {
                     string[] group = score.Split('=');
 
-                    // A pair without '=' or a repeated group name throws here; the catch keeps
-                    // every pair added before it.
-                    scoresGroupsMap.Add(group[0], group[1]);
+                    // A pair without '=' or a repeated group name is skipped, so the later pairs
+                    // are still read; the first value of a group is kept.
+                    if (group.Length > 1 && !scoresGroupsMap.ContainsKey(group[0]))
+                        scoresGroupsMap.Add(group[0], group[1]);
                 }
             }
             catch

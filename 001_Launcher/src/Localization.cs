@@ -16,7 +16,8 @@ namespace Launcher
             doc.XmlResolver = null;
             doc.Load(file);
             XmlNode gameNode = doc.SelectSingleNode("/Lang/" + REGION_TAG);
-            foreach (XmlNode node in gameNode.ChildNodes)
+            // Only the elements are read; comments and text between them have no attributes.
+            foreach (XmlNode node in gameNode.SelectNodes("*"))
             {
                 // A duplicate Name makes Dictionary.Add throw. A node missing either attribute
                 // throws as well.

@@ -35,7 +35,7 @@ namespace Launcher
             this.Controls.Add(this.pnlViewPort);
             this.Name = "frmGameHost";
             this.Text = "Form1";
-            this.MaximizedBoundsChanged += new System.EventHandler(this.Form1_MaximizedBoundsChanged);
+            this.Resize += new System.EventHandler(this.Form1_Resize);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmHost_FormClosed);
             this.ResizeEnd += new System.EventHandler(this.Form1_ResizeEnd);
             this.ResumeLayout(false);

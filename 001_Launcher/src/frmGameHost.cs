@@ -25,8 +25,8 @@ namespace Launcher
         public frmGameHost(IGamePlugin p)
             : this()
         {
-            // The viewport is sized to the panel once here. After that it is resized only on
-            // ResizeEnd and MaximizedBoundsChanged.
+            // The viewport is sized to the panel once here. After that it is resized on Resize and
+            // ResizeEnd.
             pnlViewPort.Controls.Add(p.ViewPort);
             ResizePluginViewPort(p.ViewPort);
             Text = AppDomain.CurrentDomain.FriendlyName;
@@ -47,7 +47,7 @@ namespace Launcher
         
         /// <summary>
         /// ResizeEnd fires only after a drag-resize finishes, not on maximize, which is why
-        /// MaximizedBoundsChanged forwards here.
+        /// Resize forwards here.
         /// </summary>
         private void Form1_ResizeEnd(object sender, EventArgs e)
        {
@@ -58,9 +58,11 @@ namespace Launcher
 
        
 
-        private void Form1_MaximizedBoundsChanged(object sender, EventArgs e)
+        private void Form1_Resize(object sender, EventArgs e)
         {
-            Form1_ResizeEnd(sender, e);
+            // Resize also fires while the constructor sizes the window, before the plugin is set.
+            if (currentPlugin != null)
+                Form1_ResizeEnd(sender, e);
         }
 
         private void frmHost_FormClosed(object sender, FormClosedEventArgs e)

@@ -22,6 +22,17 @@ namespace Launcher.Tests
             return Game.FromFile(Path.Combine(fixture.Install, "Games", "SamplePluginGame", "GameInfo.xml"));
         }
 
+        /// <summary>
+        /// A game of the install folder's own, with its GameInfo.xml naming the given main file.
+        /// </summary>
+        private Game GameIn(string name, string mainFile)
+        {
+            string folder = Path.Combine(fixture.Install, name);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "GameInfo.xml"), "<GameInfo><Game><Name>" + name + "</Name><Category>Други</Category><Description /><Author /><MainDLL>" + mainFile + "</MainDLL><SmallIcon /><LargeIcon /></Game></GameInfo>");
+            return Game.FromFile(Path.Combine(folder, "GameInfo.xml"));
+        }
+
         [Fact]
         public void SignInWindowSignsInOnlineAndRefusesAnEmptyFieldOrAWrongPassword()
         {
@@ -85,19 +96,46 @@ namespace Launcher.Tests
 
             AppDomain domain = DomainManager.CurrentDomain;
             Assert.Equal("SamplePluginGame|1", GameWindow(domain));
+            domain.DoCallBack(WidenGameWindow);
+            InstallFixture.WaitFor(() => { domain.DoCallBack(ReadViewPortWidths); return (bool)domain.GetData("fills"); });
             domain.DoCallBack(CloseGameWindow);
             InstallFixture.WaitFor(() => ended);
+
+            // A main file that is no assembly: the start fails, and the game is not reported started.
+            Game broken = GameIn("BrokenGame", "BrokenGame.dll");
+            File.WriteAllText(Path.Combine(fixture.Install, "BrokenGame", "BrokenGame.dll"), "not an assembly");
+            bool started = false;
+            broken.OnGameStartedEvent += (o, e) => started = true;
+            Assert.ThrowsAny<Exception>(() => broken.Start());
+            Assert.False(started);
+        }
+
+        /// <summary>
+        /// Widens the game window as maximizing does, not by a drag (xvfb-run has no window
+        /// manager to maximize it).
+        /// </summary>
+        private static void WidenGameWindow()
+        {
+            Form form = Application.OpenForms[0];
+            AppDomain.CurrentDomain.SetData("width", form.Controls["pnlViewPort"].Width);
+            form.Invoke(new Action(() => form.Width += 100));
+        }
+
+        /// <summary>
+        /// Whether the panel has grown and the plugin's viewport has followed it.
+        /// </summary>
+        private static void ReadViewPortWidths()
+        {
+            Control panel = Application.OpenForms[0].Controls["pnlViewPort"];
+            AppDomain.CurrentDomain.SetData("fills", panel.Width > (int)AppDomain.CurrentDomain.GetData("width") && panel.Controls[0].Width == panel.Width);
         }
 
         [Fact]
         public void StandaloneGameEndsWhenItsProcessExits()
         {
             // A program of the install folder that exits at once stands in for the game.
-            string folder = Path.Combine(fixture.Install, "QuickGame");
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(fixture.Install, "Updater.exe"), Path.Combine(folder, "QuickGame.exe"), true);
-            File.WriteAllText(Path.Combine(folder, "GameInfo.xml"), "<GameInfo><Game><Name>QuickGame</Name><Category>Други</Category><Description /><Author /><MainDLL>QuickGame.exe</MainDLL><SmallIcon /><LargeIcon /></Game></GameInfo>");
-            Game game = Game.FromFile(Path.Combine(folder, "GameInfo.xml"));
+            Game game = GameIn("QuickGame", "QuickGame.exe");
+            File.Copy(Path.Combine(fixture.Install, "Updater.exe"), Path.Combine(fixture.Install, "QuickGame", "QuickGame.exe"), true);
             bool ended = false;
             game.OnGameEndedEvent += (o, e) => ended = true;
 
@@ -146,7 +184,9 @@ namespace Launcher.Tests
         public void GameManagerListsTheInstalledGamesShowsAGamesInfoAndUninstallsOneWhenConfirmed()
         {
             string extra = Path.Combine(fixture.Install, "Games", "UninstallMe");
+            string gone = Path.Combine(fixture.Install, "Games", "GoneGame");
             fixture.Run("cp", "-r Games/SampleStandaloneGame " + extra);
+            fixture.Run("cp", "-r Games/SampleStandaloneGame " + gone);
             var manager = new frmGameManager();
             manager.Show();
             var list = (ListView)manager.Controls.Find("listViewInstalledGames", true)[0];
@@ -159,6 +199,12 @@ namespace Launcher.Tests
             Assert.Equal(new[] { "Сигурни ли сте, че искате да деинсталирате играта ?", "Играта беше деинсталирана успешно !" },
                 ClickAndAnswer(manager.Controls.Find("btnUninstallGame", true)[0], DialogResult.Yes, DialogResult.OK));
             Assert.False(Directory.Exists(extra));
+
+            // A game whose folder is already gone stays listed, with a message instead of a crash.
+            Directory.Delete(gone, true);
+            list.Items.Cast<ListViewItem>().Single(i => GameManager.Games.Get(i).Information.Directory == gone).Selected = true;
+            Assert.StartsWith("Играта не беше деинсталирана: ", ClickAndAnswer(manager.Controls.Find("btnUninstallGame", true)[0], DialogResult.Yes, DialogResult.OK)[1]);
+            Assert.Equal(3, list.Items.Count);
             manager.Close();
         }
 
@@ -195,7 +241,7 @@ namespace Launcher.Tests
         {
             Assert.Null(GameScore.Parse(" "));
             Assert.Equal(new[] { "points", "clicks" }, GameScore.Parse("points=3;clicks=4").ScoreGroups);
-            Assert.Equal(new[] { "points" }, GameScore.Parse("points=3;broken;clicks=4").ScoreGroups);
+            Assert.Equal(new[] { "points", "clicks" }, GameScore.Parse("points=3;broken;clicks=4").ScoreGroups);
             Assert.Null(GameStats.FromRawGameStats(null));
         }
 

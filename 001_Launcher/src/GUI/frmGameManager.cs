@@ -27,6 +27,7 @@ namespace Launcher.GUI
         private Dictionary<ListViewItem, GameDownloadInfo> listViewGameInfo = new Dictionary<ListViewItem, GameDownloadInfo>();
         private System.Windows.Forms.ImageList smallGameIcons = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new System.Drawing.Size(32, 32) };
         private System.Windows.Forms.ImageList largeGameIcons = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new System.Drawing.Size(64, 64) };
+        private Image gameIconImage;
         private TabControl tabctrlGames;
         private TabPage tabInstalledGames;
         private ListView listViewInstalledGames;
@@ -52,9 +53,10 @@ namespace Launcher.GUI
 
             // The same image goes into both lists; each ImageList scales it to its own size, 32x32
             // or 64x64.
-            var gameIconImage = Image.FromFile(Path.Combine(Config.Directories.Data, "Images", "brain.png"));
-            this.smallGameIcons.Images.Add("gameIconImage", gameIconImage);
-            this.largeGameIcons.Images.Add("gameIconImage", gameIconImage);
+            // The image and both lists are disposed with the form, which frees the file.
+            this.gameIconImage = Image.FromFile(Path.Combine(Config.Directories.Data, "Images", "brain.png"));
+            this.smallGameIcons.Images.Add("gameIconImage", this.gameIconImage);
+            this.largeGameIcons.Images.Add("gameIconImage", this.gameIconImage);
 
             this.listViewDownloadGames.SmallImageList = this.smallGameIcons;
             this.listViewDownloadGames.LargeImageList = this.largeGameIcons;
@@ -89,6 +91,7 @@ namespace Launcher.GUI
                             // The list is rebuilt from scratch on every visit to this tab, so it
                             // shows the latest fetch.
                             this.listViewDownloadGames.Items.Clear();
+                            this.listViewGameInfo.Clear();
 
 
                             // A null result leaves the download list empty.
@@ -133,8 +136,9 @@ namespace Launcher.GUI
                         string downloadSeq = "brainteaser:downloadandinstall/" + gdi.DirectDownloadLink;
                         Process.Start(downloadSeq);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show("Играта не може да бъде инсталирана: " + ex.Message);
                     }
                 }
             }
@@ -164,8 +168,16 @@ namespace Launcher.GUI
                     // The folder and everything in it are deleted only after the user confirms.
                     if (dialogResult == DialogResult.Yes)
                     {
-                        // изтриваме папката с играта.
-                        Directory.Delete(application.Information.Directory, true);
+                        // изтриваме папката с играта; ако не успеем, играта остава в списъка.
+                        try
+                        {
+                            Directory.Delete(application.Information.Directory, true);
+                        }
+                        catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                        {
+                            MessageBox.Show("Играта не беше деинсталирана: " + ex.Message);
+                            return;
+                        }
 
                         // премахваме елемента от списъка с игри.
                         this.listViewInstalledGames.Items.Remove(this.listViewInstalledGames.SelectedItems[0]);
@@ -212,6 +224,13 @@ namespace Launcher.GUI
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+
+            if (disposing)
+            {
+                this.smallGameIcons.Dispose();
+                this.largeGameIcons.Dispose();
+                this.gameIconImage.Dispose();
             }
 
             base.Dispose(disposing);

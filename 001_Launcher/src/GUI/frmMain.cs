@@ -29,7 +29,14 @@ namespace Launcher.GUI
             if (this.listViewGames.SelectedItems.Count > 0)
             {
                 GameManager.CurrentGame = GameManager.Games.Get(this.listViewGames.SelectedItems[0]);
-                GameManager.CurrentGame.Start();
+                try
+                {
+                    GameManager.CurrentGame.Start();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(Program.Language.GetString("StartFailed") + " " + ex.Message);
+                }
             }
         }
 

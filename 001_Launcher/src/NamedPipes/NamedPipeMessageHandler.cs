@@ -17,7 +17,9 @@ namespace Launcher.NamedPipes
                 if (args.Length == 2)
                 {
                     DateTime time = DateTime.Parse("00:00:00");
-                    DateTime.TryParse(args[1], out time);
+                    DateTime parsedTime;
+                    if (DateTime.TryParse(args[1], out parsedTime))
+                        time = parsedTime;
                     // ShowDialog blocks until the form closes, so it runs on a task and this
                     // handler returns at once.
                     System.Threading.Tasks.Task.Factory.StartNew(() =>
@@ -47,7 +49,15 @@ namespace Launcher.NamedPipes
                 if (game != null)
                 {
                     GameManager.CurrentGame = game;
-                    game.Start();
+                    try
+                    {
+                        game.Start();
+                    }
+                    catch (Exception ex)
+                    {
+                        // Shown on a task, as the score dialog is, so the pipe goes on listening.
+                        System.Threading.Tasks.Task.Factory.StartNew(() => MessageBox.Show(Program.Language.GetString("StartFailed") + " " + ex.Message));
+                    }
                 }
             }
         }
