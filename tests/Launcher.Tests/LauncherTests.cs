@@ -226,11 +226,12 @@ namespace Launcher.Tests
             game.Start();
             AppDomain domain = DomainManager.CurrentDomain;
             GameWindow(domain);
+            int before = fixture.StubCalls().Length;
 
             domain.DoCallBack(FindFaultButton);
             fixture.Run("xdotool", "mousemove " + domain.GetData("fault") + " click 1");
 
-            InstallFixture.WaitFor(() => ended);
+            InstallFixture.WaitFor(() => ended && fixture.StubCalls().Length > before);
             string call = fixture.StubCalls().Last();
             Assert.StartsWith("crashsender http://reports.example/desktopclient/reporterror SamplePluginGame ", call);
             Assert.Contains("Sample game fault", File.ReadAllText(call.Split(new[] { " SamplePluginGame " }, 2, StringSplitOptions.None)[1].Replace('\\', '/')));

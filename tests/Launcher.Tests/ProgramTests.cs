@@ -20,10 +20,15 @@ namespace Launcher.Tests
             this.fixture = fixture;
         }
 
-        private string[] NewStubCalls(Action action)
+        /// <summary>
+        /// The stand-in lines that the action leads to; the programs start the installer and
+        /// don't wait for it, so this waits until the expected count of lines is written.
+        /// </summary>
+        private string[] NewStubCalls(Action action, int expected = 0)
         {
             int before = fixture.StubCalls().Length;
             action();
+            InstallFixture.WaitFor(() => fixture.StubCalls().Length >= before + expected);
             return fixture.StubCalls().Skip(before).ToArray();
         }
 
@@ -32,7 +37,7 @@ namespace Launcher.Tests
         {
             string link = fixture.Url + "/public/games/logic/Sudoku.zip";
 
-            var calls = NewStubCalls(() => fixture.Run("mono", "ProtocolHandler.exe \"brainteaser:downloadandinstall/" + link + "\""));
+            var calls = NewStubCalls(() => fixture.Run("mono", "ProtocolHandler.exe \"brainteaser:downloadandinstall/" + link + "\""), 1);
 
             Assert.Equal(new[] { "Installer.exe game " + link }, calls);
         }
@@ -40,7 +45,7 @@ namespace Launcher.Tests
         [Fact]
         public void InstallHandsThePackageOnDiskToTheInstaller()
         {
-            var calls = NewStubCalls(() => fixture.Run("mono", "ProtocolHandler.exe \"brainteaser:install/packages/Sudoku.zip\""));
+            var calls = NewStubCalls(() => fixture.Run("mono", "ProtocolHandler.exe \"brainteaser:install/packages/Sudoku.zip\""), 1);
 
             Assert.Equal(new[] { "Installer.exe game packages/Sudoku.zip" }, calls);
         }
@@ -89,11 +94,7 @@ namespace Launcher.Tests
             Assert.Empty(calls);
             Assert.False(launcher.HasExited);
 
-            calls = NewStubCalls(() =>
-            {
-                fixture.Run("mono", "Updater.exe " + fixture.Url + " /public/client/setup.zip 1");
-                InstallFixture.WaitFor(() => fixture.StubCalls().Contains(update));
-            });
+            calls = NewStubCalls(() => fixture.Run("mono", "Updater.exe " + fixture.Url + " /public/client/setup.zip 1"), 1);
             Assert.Equal(new[] { update }, calls);
             Assert.True(launcher.WaitForExit(10000));
         }
