@@ -35,9 +35,9 @@ namespace Launcher
             this.Controls.Add(this.pnlViewPort);
             this.Name = "frmGameHost";
             this.Text = "Form1";
-            this.Resize += new System.EventHandler(this.Form1_Resize);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmHost_FormClosed);
-            this.ResizeEnd += new System.EventHandler(this.Form1_ResizeEnd);
+            this.Resize += new System.EventHandler(this.frmGameHost_Resize);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmGameHost_FormClosed);
+            this.ResizeEnd += new System.EventHandler(this.frmGameHost_ResizeEnd);
             this.ResumeLayout(false);
         }
 

@@ -49,7 +49,7 @@ namespace Launcher
         /// ResizeEnd fires only after a drag-resize finishes, not on maximize, which is why
         /// Resize forwards here.
         /// </summary>
-        private void Form1_ResizeEnd(object sender, EventArgs e)
+        private void frmGameHost_ResizeEnd(object sender, EventArgs e)
        {
            
             currentPlugin.ViewPort.Width = this.pnlViewPort.Width;
@@ -58,14 +58,14 @@ namespace Launcher
 
        
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void frmGameHost_Resize(object sender, EventArgs e)
         {
             // Resize also fires while the constructor sizes the window, before the plugin is set.
             if (currentPlugin != null)
-                Form1_ResizeEnd(sender, e);
+                frmGameHost_ResizeEnd(sender, e);
         }
 
-        private void frmHost_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmGameHost_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
     }
