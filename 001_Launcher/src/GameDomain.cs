@@ -101,7 +101,7 @@ namespace Launcher
         void CurrentAssemblyLoader_OnViewFormClosed(object sender, EventArgs e)
         {
             if (OnGameEnded != null)
-                OnGameEnded(0, EventArgs.Empty);
+                OnGameEnded(this, EventArgs.Empty);
         }
 
         #endregion
@@ -136,8 +136,8 @@ namespace Launcher
             {
             }
 
-            string[] strArray = args.Name.Split(new char[] { ',' });
-            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + strArray[0].Trim() + ".dll";
+            string[] nameParts = args.Name.Split(new char[] { ',' });
+            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nameParts[0].Trim() + ".dll";
 
             return Assembly.LoadFrom(path);
         }
