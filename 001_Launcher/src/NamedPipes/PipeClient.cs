@@ -32,12 +32,12 @@ namespace Launcher.NamedPipes
         {
             try
             {
-                NamedPipeClientStream PipeServerStream = (NamedPipeClientStream)iar.AsyncState;
+                NamedPipeClientStream PipeClientStream = (NamedPipeClientStream)iar.AsyncState;
                 // End the write 
-                PipeServerStream.EndWrite(iar);
-                PipeServerStream.Flush();
-                PipeServerStream.Close();
-                PipeServerStream.Dispose();
+                PipeClientStream.EndWrite(iar);
+                PipeClientStream.Flush();
+                PipeClientStream.Close();
+                PipeClientStream.Dispose();
             }
             catch
             {

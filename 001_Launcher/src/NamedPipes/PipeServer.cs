@@ -4,7 +4,7 @@ using System.IO.Pipes;
 
 namespace Launcher.NamedPipes
 {
-    public delegate void DelegateMessage(string Reply);
+    public delegate void DelegateMessage(string Message);
 
     /// <summary>
     /// Each connection delivers one message, after which the instance is closed and a fresh one is
@@ -59,7 +59,7 @@ namespace Launcher.NamedPipes
                 // Storing the Message in array 
                 byte[] buffer = new byte[255];
                 // Read the Pipe Stream Message 
-                int bytesRead = pipeServer.Read(buffer, 0, 255);
+                int bytesRead = pipeServer.Read(buffer, 0, buffer.Length);
 
                 // Change View in Byte Array to String 
                 string Message = System.Text.Encoding.UTF8.GetString(buffer, 0, bytesRead);
