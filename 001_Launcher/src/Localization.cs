@@ -15,9 +15,9 @@ namespace Launcher
             // With no resolver set, external DTDs and entities are not fetched during Load.
             doc.XmlResolver = null;
             doc.Load(file);
-            XmlNode gameNode = doc.SelectSingleNode("/Lang/" + REGION_TAG);
+            XmlNode regionNode = doc.SelectSingleNode("/Lang/" + REGION_TAG);
             // Only the elements are read; comments and text between them have no attributes.
-            foreach (XmlNode node in gameNode.SelectNodes("*"))
+            foreach (XmlNode node in regionNode.SelectNodes("*"))
             {
                 // A duplicate Name makes Dictionary.Add throw. A node missing either attribute
                 // throws as well.

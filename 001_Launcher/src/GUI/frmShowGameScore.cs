@@ -26,11 +26,11 @@ namespace Launcher.GUI
         {
             // Builds one column per score group plus TimeFinished, and a single row. Scores must
             // line up with ScoreGroups in both order and count.
-            GameScore gameStats = GameScore.Parse(gameScore);
+            GameScore parsedScore = GameScore.Parse(gameScore);
             
             //initialize grid
 
-            foreach (string group in gameStats.ScoreGroups)
+            foreach (string group in parsedScore.ScoreGroups)
             {
                 gridViewGameScore.Columns.Add(group,group);
             }
@@ -39,7 +39,7 @@ namespace Launcher.GUI
 
             List<object> player = new List<object>();
 
-            foreach (string score in gameStats.Scores)
+            foreach (string score in parsedScore.Scores)
             {
                 player.Add(score);
             }
