@@ -28,10 +28,10 @@ namespace Updater
 
                 client.DownloadFile(versionURL, "version");
                 string filedata = File.ReadAllText("version");
-                int res;
-                if (Int32.TryParse(filedata, out res))
+                int serverVersion;
+                if (Int32.TryParse(filedata, out serverVersion))
                 {
-                    if (res > clientVersion)
+                    if (serverVersion > clientVersion)
                     {
                         launcher.Kill();
                         Process.Start("installer.exe", "client " + QuoteArgument(webServerURL + downloadPath));
