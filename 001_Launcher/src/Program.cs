@@ -20,9 +20,7 @@ namespace Launcher
             Config.Load(Application.StartupPath);
             OpenDatabase();
 
-            PipeServer pipeServer = new PipeServer();
-            pipeServer.PipeMessage += NamedPipeMessageHandler.Handle;
-            pipeServer.Listen("brainteaserpipe");
+            ListenOnPipe();
 
             if (new frmLogin().ShowDialog() == DialogResult.OK)
                 Application.Run(new frmMain());
@@ -41,6 +39,16 @@ namespace Launcher
             {
                 cmd.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// Hands every message that comes on "brainteaserpipe" to NamedPipeMessageHandler.
+        /// </summary>
+        internal static void ListenOnPipe()
+        {
+            PipeServer pipeServer = new PipeServer();
+            pipeServer.PipeMessage += NamedPipeMessageHandler.Handle;
+            pipeServer.Listen("brainteaserpipe");
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Launcher;
-using Launcher.NamedPipes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -51,9 +50,7 @@ namespace Launcher.Tests
 
             Config.Load(Install);
             Program.OpenDatabase();
-            var pipeServer = new PipeServer();
-            pipeServer.PipeMessage += NamedPipeMessageHandler.Handle;
-            pipeServer.Listen("brainteaserpipe");
+            Program.ListenOnPipe();
         }
 
         public static void WaitFor(Func<bool> condition)
